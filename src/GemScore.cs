@@ -96,8 +96,8 @@ public class GemScore : MonoBehaviour
     }
 
     /// <summary>
-    /// Deleted keys read back as 0, but the labels and cached counts here keep their old values
-    /// until Start runs again.
+    /// Deleted keys read back as 0, and Start reads them again, so the labels and cached counts
+    /// show 0 too.
     /// </summary>
     public void ResetGems()
     {
@@ -107,5 +107,6 @@ public class GemScore : MonoBehaviour
         PlayerPrefs.DeleteKey("OrangeGemCount");
         PlayerPrefs.DeleteKey("MagentaGemCount");
         PlayerPrefs.DeleteKey("YellowGemCount");
+        Start();
     }
 }

@@ -6,7 +6,7 @@ public class LevelUpScript : MonoBehaviour
     public GameObject LevelOne;
 
 
-    void Strat()
+    void Start()
     {
         if(player.position.y == 5f)
         {
