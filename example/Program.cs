@@ -162,8 +162,8 @@ public static class Program
         planetSpawner.spawnMinTime = 2f;
         planetSpawner.spawnMaxTime = 4f;
 
-        Make("LeftAsteroid", x: -5f, y: 5f, tag: "asteroid", collider: true).AddComponent<LeftAsteroid>().speed = 0.05f;
-        Make("RightAsteroid", x: 5f, y: 8f, tag: "asteroid", collider: true).AddComponent<RightAseroid>().speed = 0.05f;
+        Make("LeftAsteroid", x: -5f, y: 5f, tag: "asteroid", collider: true).AddComponent<LeftAsteroid>().speed = 3f;
+        Make("RightAsteroid", x: 5f, y: 8f, tag: "asteroid", collider: true).AddComponent<RightAseroid>().speed = 3f;
     }
 
     static GameObject Make(string name, float x = 0f, float y = 0f, string tag = "Untagged", bool active = true, bool collider = false)

@@ -6,8 +6,7 @@ public class LeftAsteroid : MonoBehaviour
 
     void Update()
     {
-        // Moves speed units per frame along its local x without deltaTime scaling, so timeScale 0
-        // does not stop it.
-        transform.Translate(speed, 0f, 0f);
+        // Moves speed units per second along its local x, and holds still while timeScale is 0.
+        transform.Translate(speed * Time.deltaTime, 0f, 0f);
     }
 }

@@ -6,7 +6,7 @@ public class RightAseroid : MonoBehaviour
 
     void Update()
     {
-        // Mirror of LeftAsteroid: moves -speed units per frame, without deltaTime scaling.
-        transform.Translate(-speed, 0f, 0f);
+        // Mirror of LeftAsteroid: moves -speed units per second, scaled by deltaTime.
+        transform.Translate(-speed * Time.deltaTime, 0f, 0f);
     }
 }

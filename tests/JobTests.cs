@@ -228,6 +228,8 @@ public class JobTests
         Assert.Equal(1.95f, Position("RightAsteroid").x, 3);
         Run("click Pause", "wait 1");
         Assert.Equal(100f, Gems()[0].transform.eulerAngles.z, 2);
+        Assert.Equal(-1.95f, Position("LeftAsteroid").x, 3);
+        Assert.Equal(1.95f, Position("RightAsteroid").x, 3);
     }
 
     [Fact]
