@@ -53,7 +53,7 @@ public class Player : MonoBehaviour
             RedGem = RedGem + 1;
             PlayerPrefs.SetInt("RedGemCount", RedGem);
 
-            Player.FindObjectOfType<AudioManagerScript>().Play("GemHit");
+            FindObjectOfType<AudioManagerScript>().Play("GemHit");
             Destroy(col.gameObject);
         }
 
@@ -62,7 +62,7 @@ public class Player : MonoBehaviour
             BlueGem = BlueGem + 1;
             PlayerPrefs.SetInt("BlueGemCount", BlueGem);
 
-            Player.FindObjectOfType<AudioManagerScript>().Play("GemHit");
+            FindObjectOfType<AudioManagerScript>().Play("GemHit");
             Destroy(col.gameObject);
         }
 
@@ -71,7 +71,7 @@ public class Player : MonoBehaviour
             GreenGem = GreenGem + 1;
             PlayerPrefs.SetInt("GreenGemCount", GreenGem);
 
-            Player.FindObjectOfType<AudioManagerScript>().Play("GemHit");
+            FindObjectOfType<AudioManagerScript>().Play("GemHit");
             Destroy(col.gameObject);
         }
 
@@ -80,7 +80,7 @@ public class Player : MonoBehaviour
             OrangeGem = OrangeGem + 1;
             PlayerPrefs.SetInt("OrangeGemCount", OrangeGem);
 
-            Player.FindObjectOfType<AudioManagerScript>().Play("GemHit");
+            FindObjectOfType<AudioManagerScript>().Play("GemHit");
             Destroy(col.gameObject);
         }
 
@@ -89,7 +89,7 @@ public class Player : MonoBehaviour
             MagentaGem = MagentaGem + 1;
             PlayerPrefs.SetInt("MagentaGemCount", MagentaGem);
 
-            Player.FindObjectOfType<AudioManagerScript>().Play("GemHit");
+            FindObjectOfType<AudioManagerScript>().Play("GemHit");
             Destroy(col.gameObject);
         }
 
@@ -98,7 +98,7 @@ public class Player : MonoBehaviour
             YellowGem = YellowGem + 1;
             PlayerPrefs.SetInt("YellowGemCount", YellowGem);
 
-            Player.FindObjectOfType<AudioManagerScript>().Play("GemHit");
+            FindObjectOfType<AudioManagerScript>().Play("GemHit");
             Destroy(col.gameObject);
         }
 
@@ -106,7 +106,7 @@ public class Player : MonoBehaviour
         // place.
         if (col.tag == "asteroid")
         {
-            Player.FindObjectOfType<AudioManagerScript>().Play("AsteroidHit");
+            FindObjectOfType<AudioManagerScript>().Play("AsteroidHit");
             Time.timeScale = 0f;
             GameUI.SetActive(false);
             GameOverUI.SetActive(true);
