@@ -22,8 +22,7 @@ public class ScoreManager : MonoBehaviour
         scoreText.text = player.position.y.ToString("0");
         scoreTextGO.text = player.position.y.ToString("0");
         scoreTextPaused.text = player.position.y.ToString("0");
-        float distLeft = player.position.y;
-        int distanceTraveled = (int)distLeft;
+        int distanceTraveled = (int)player.position.y;
 
 
         // Checked every frame, so the game-over high score label updates live while climbing.
