@@ -7,18 +7,18 @@ public class Cleaner : MonoBehaviour
 {
     public GameObject GameOverUI;
 
-    void OnTriggerEnter2D(Collider2D des)
+    void OnTriggerEnter2D(Collider2D col)
     {
-        if(des.tag == "Player")
+        if(col.tag == "Player")
         {
             FindObjectOfType<AudioManagerScript>().Play("AsteroidHit");
             Time.timeScale = 0f;
             GameOverUI.SetActive(true);
         }
 
-        if(des.tag == "asteroid")
+        if(col.tag == "asteroid")
         {
-            Destroy(des.gameObject);
+            Destroy(col.gameObject);
         }
     }
 }
