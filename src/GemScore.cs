@@ -14,12 +14,12 @@ public class GemScore : MonoBehaviour
     public Text MagentaGemDisplayText;
     public Text YellowGemDisplayText;
 
-    private int RedPlusTen;
-    private int BluePlusTen;
-    private int GreenPlusTen;
-    private int OrangePlusTen;
-    private int MagentaPlusTen;
-    private int YellowPlusTen;
+    private int RedGem;
+    private int BlueGem;
+    private int GreenGem;
+    private int OrangeGem;
+    private int MagentaGem;
+    private int YellowGem;
 
     /// <summary>
     /// Counts are read once here, so PlayerPrefs changes made elsewhere later are not seen until
@@ -34,12 +34,12 @@ public class GemScore : MonoBehaviour
         MagentaGemDisplayText.text = PlayerPrefs.GetInt("MagentaGemCount", 0).ToString();
         YellowGemDisplayText.text = PlayerPrefs.GetInt("YellowGemCount", 0).ToString();
 
-        RedPlusTen = PlayerPrefs.GetInt("RedGemCount", 0);
-        BluePlusTen = PlayerPrefs.GetInt("BlueGemCount", 0);
-        GreenPlusTen = PlayerPrefs.GetInt("GreenGemCount", 0);
-        OrangePlusTen = PlayerPrefs.GetInt("OrangeGemCount", 0);
-        MagentaPlusTen = PlayerPrefs.GetInt("MagentaGemCount", 0);
-        YellowPlusTen = PlayerPrefs.GetInt("YellowGemCount", 0);
+        RedGem = PlayerPrefs.GetInt("RedGemCount", 0);
+        BlueGem = PlayerPrefs.GetInt("BlueGemCount", 0);
+        GreenGem = PlayerPrefs.GetInt("GreenGemCount", 0);
+        OrangeGem = PlayerPrefs.GetInt("OrangeGemCount", 0);
+        MagentaGem = PlayerPrefs.GetInt("MagentaGemCount", 0);
+        YellowGem = PlayerPrefs.GetInt("YellowGemCount", 0);
     }
 
     /// <summary>
@@ -50,48 +50,48 @@ public class GemScore : MonoBehaviour
         FindObjectOfType<AudioManagerScript>().Play("ButtonClick");
         // Adds 5 per press, e.g. a stored 12 becomes 17, then saves it and shows the stored value
         // back.
-        RedPlusTen = RedPlusTen + 5;
-        PlayerPrefs.SetInt("RedGemCount", RedPlusTen);
+        RedGem = RedGem + 5;
+        PlayerPrefs.SetInt("RedGemCount", RedGem);
         RedGemDisplayText.text = PlayerPrefs.GetInt("RedGemCount", 0).ToString();
     }
 
     public void GetTenGemsBLUE()
     {
         FindObjectOfType<AudioManagerScript>().Play("ButtonClick");
-        BluePlusTen = BluePlusTen + 5;
-        PlayerPrefs.SetInt("BlueGemCount", BluePlusTen);
+        BlueGem = BlueGem + 5;
+        PlayerPrefs.SetInt("BlueGemCount", BlueGem);
         BlueGemDisplayText.text = PlayerPrefs.GetInt("BlueGemCount", 0).ToString();
     }
 
     public void GetTenGemsGREEN()
     {
         FindObjectOfType<AudioManagerScript>().Play("ButtonClick");
-        GreenPlusTen = GreenPlusTen + 5;
-        PlayerPrefs.SetInt("GreenGemCount", GreenPlusTen);
+        GreenGem = GreenGem + 5;
+        PlayerPrefs.SetInt("GreenGemCount", GreenGem);
         GreenGemDisplayText.text = PlayerPrefs.GetInt("GreenGemCount", 0).ToString();
     }
 
     public void GetTenGemsORANGE()
     {
         FindObjectOfType<AudioManagerScript>().Play("ButtonClick");
-        OrangePlusTen = OrangePlusTen + 5;
-        PlayerPrefs.SetInt("OrangeGemCount", OrangePlusTen);
+        OrangeGem = OrangeGem + 5;
+        PlayerPrefs.SetInt("OrangeGemCount", OrangeGem);
         OrangeDisplayText.text = PlayerPrefs.GetInt("OrangeGemCount", 0).ToString();
     }
 
     public void GetTenGemsMAGENTA()
     {
         FindObjectOfType<AudioManagerScript>().Play("ButtonClick");
-        MagentaPlusTen = MagentaPlusTen + 5;
-        PlayerPrefs.SetInt("MagentaGemCount", MagentaPlusTen);
+        MagentaGem = MagentaGem + 5;
+        PlayerPrefs.SetInt("MagentaGemCount", MagentaGem);
         MagentaGemDisplayText.text = PlayerPrefs.GetInt("MagentaGemCount", 0).ToString();
     }
 
     public void GetTenGemsYELLOW()
     {
         FindObjectOfType<AudioManagerScript>().Play("ButtonClick");
-        YellowPlusTen = YellowPlusTen + 5;
-        PlayerPrefs.SetInt("YellowGemCount", YellowPlusTen);
+        YellowGem = YellowGem + 5;
+        PlayerPrefs.SetInt("YellowGemCount", YellowGem);
         YellowGemDisplayText.text = PlayerPrefs.GetInt("YellowGemCount", 0).ToString();
     }
 
