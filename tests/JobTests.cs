@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of ../shared/jobs.md, through the example's scenes and commands, each from a
+/// One test for each thing the game does, through the example's scenes and commands, each from a
 /// fresh start of the menu with empty PlayerPrefs.
 /// </summary>
 public class JobTests
